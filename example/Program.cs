@@ -42,8 +42,16 @@ public static class Program
         Engine.Step();
     }
 
-    /// <summary>Carries out one command; returns what `look` says, else null.</summary>
+    /// <summary>Carries out one command, then a frame of the scene it loaded; returns what `look` says.</summary>
     public static string Do(string line)
+    {
+        int loads = Engine.loads;
+        var said = Command(line);
+        if (Engine.loads != loads) Engine.Step();
+        return said;
+    }
+
+    static string Command(string line)
     {
         var words = line.Split(' ', StringSplitOptions.RemoveEmptyEntries);
         if (words.Length == 0) return null;
@@ -105,7 +113,6 @@ public static class Program
                 break;
             case "load":
                 Application.LoadLevel(rest);
-                Engine.Step();
                 Engine.Step();
                 break;
             default:

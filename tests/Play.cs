@@ -18,9 +18,11 @@ public abstract class Play
     protected static bool Shows(string text) => Drawn(text) != null;
 
     // Clicks the middle of the control that shows this text.
-    protected static void Click(string text)
+    protected static void Click(string text) => Click(Drawn(text));
+
+    protected static void Click(Drawn control)
     {
-        var rect = Drawn(text).rect;
+        var rect = control.rect;
         Do(System.FormattableString.Invariant($"click {rect.x + rect.width / 2} {rect.y + rect.height / 2}"));
     }
 

@@ -23,6 +23,7 @@ namespace UnityEngine
         public static readonly List<string> log = new List<string>();
         public static Action<string> onLog;
         public static bool quit;
+        public static int loads;
         internal static readonly HashSet<GameObject> destroyed = new HashSet<GameObject>();
         internal static bool loading;
         internal static int pendingLoad = -1, frame;
@@ -64,6 +65,7 @@ namespace UnityEngine
             routines.Clear();
             destroyed.Clear();
             if (index < 0) return;
+            loads++;
             Application.loadedLevel = index;
             Application.loadedLevelName = scenes[index].name;
             loading = true;
