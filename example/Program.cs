@@ -99,8 +99,8 @@ public static class Program
                 Engine.Step(() => receiver.SendMessage(words[^(valued ? 2 : 1)], argument));
                 break;
             case "move":
-                var moved = Find(Name(words.Length - 3));
-                Engine.Step(() => moved.transform.position = new Vector3(Number(words.Length - 3), Number(words.Length - 2), Number(words.Length - 1)));
+                Find(Name(words.Length - 3)).transform.position = new Vector3(Number(words.Length - 3), Number(words.Length - 2), Number(words.Length - 1));
+                Engine.Step();
                 break;
             case "destroy":
                 var doomed = Find(rest);
