@@ -38,7 +38,8 @@ public static class Program
         Engine.Reset();
         PlayerPrefs.Open(prefsFile);
         Scenes.Register();
-        Engine.Load(scene);
+        Application.LoadLevel(scene);
+        Engine.Step();
         Engine.Step();
     }
 

@@ -55,7 +55,6 @@ namespace UnityEngine
 
         public static void AddScene(string name, Action build) => scenes.Add((name, build));
         internal static int SceneIndex(string name) => scenes.FindIndex(s => s.name == name);
-        public static void Load(string name) => Load(SceneIndex(name));
 
         // Ends the current scene's objects, builds the scene with its fields in place, then wakes it.
         static void Load(int index)
