@@ -137,17 +137,25 @@ public static class Program
         if (go.renderer) seen += ", colour " + go.renderer.sharedMaterials[0].color;
         if (go.light) seen += ", light " + go.light.intensity.ToString("F2");
         if (go.animation) seen += ", playing " + go.animation.playing;
+        if (go.GetComponent<AudioSource>()) seen += go.GetComponent<AudioSource>().isPlaying ? ", sound playing" : ", sound not playing";
+        var off = go.GetComponents<Behaviour>().Where(b => !b.enabled).Select(b => b.GetType().Name).ToList();
+        if (off.Count > 0) seen += ", switched off: " + string.Join(", ", off);
         return seen;
     }
 
-    /// <summary>The GUI drawn in the last frame, then the enabled GUIText and GUITexture objects.</summary>
+    /// <summary>The GUI drawn in the last frame, whether the sound is off, then the enabled GUIText and GUITexture objects.</summary>
     public static string Show()
     {
         var shown = new List<string> { "--- screen ---" };
         shown.AddRange(Engine.drawn.Select(d => d.ToString()));
+        if (AudioListener.pause) shown.Add("sound off");
         foreach (var go in Engine.objects.Where(go => go.activeInHierarchy))
         {
-            if (go.guiText && go.guiText.enabled) shown.Add($"GUIText {go.name} \"{go.guiText.text}\"");
+            if (go.guiText && go.guiText.enabled)
+            {
+                float alpha = go.guiText.material.color.a;
+                shown.Add($"GUIText {go.name} \"{go.guiText.text}\" size {go.guiText.fontSize}" + (alpha < 1 ? $" alpha {alpha:F2}" : ""));
+            }
             if (go.guiTexture && go.guiTexture.enabled) shown.Add($"GUITexture {go.name} {go.guiTexture.texture?.name}");
         }
         return string.Join("\n", shown);

@@ -88,6 +88,7 @@ namespace UnityEngine
 
         public T GetComponent<T>() where T : Component => components.OfType<T>().FirstOrDefault();
         public Component GetComponent(string type) => components.FirstOrDefault(c => c.GetType().Name == type);
+        public T[] GetComponents<T>() where T : Component => components.OfType<T>().ToArray();
 
         public Renderer renderer => GetComponent<Renderer>();
         public Light light => GetComponent<Light>();
