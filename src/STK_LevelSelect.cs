@@ -26,8 +26,7 @@ public class STK_LevelSelect : MonoBehaviour
 	/// </summary>
 	public string[] levels;		// an array that stores level names
 	/// <summary>
-	/// Defaults to 0, so before any click the load button shows levels[0] while levelName is still
-	/// null.
+	/// Defaults to 0, so before any click the load button shows and loads levels[0].
 	/// </summary>
 	int selected;				// the current selected level to load
 	float levelsLength;
@@ -167,6 +166,7 @@ public class STK_LevelSelect : MonoBehaviour
 		// after this can overlap it.
 		if (GUI.Button(new Rect(Screen.width*0.5f,Screen.height*.78f,Screen.width*0.5f,Screen.height*0.1f),  status+levels[selected]))		// detecting a button press
 		{
+			levelName = levels[selected];
 			LoadLevel();
 		}
 				
@@ -179,9 +179,9 @@ public class STK_LevelSelect : MonoBehaviour
 				levelName = levels[i];																										// gets the name of the selected button
 				selected = i;																												// gets the buttons position id
 				unlockLevel = i+1;																											// locked levels +1 to correspond to an unlocked level
-				// The locked check here reads the stored flag whether or not useLevelLocks is set,
-				// so "(Locked)" can show even with locks off.
-				if(unlockLevel!=1 && PlayerPrefs.GetInt("unlockedLevel_"+unlockLevel,0)==0)													// sees if level is locked, the first level never is
+				// The locked check here reads the stored flag only while useLevelLocks is set,
+				// so "(Locked)" never shows with locks off.
+				if(useLevelLocks && unlockLevel!=1 && PlayerPrefs.GetInt("unlockedLevel_"+unlockLevel,0)==0)													// sees if level is locked, the first level never is
 				{
 					status = "(Locked)  ";																						// adds (locked) if level is locked
 				}

@@ -24,10 +24,9 @@ public class LevelFlowTests : Play
     }
 
     [Fact]
-    public void TheFirstLevelAlwaysLoadsAndLocksOffLoadAnyLevel()
+    public void TheFirstLevelLoadsBeforeAnyChoiceAndLocksOffShowAndLoadAnyLevel()
     {
         Start("LevelSelect");
-        Click(Listed("Level"));
         Assert.Equal("Level", LoadButton.text);
         Click(LoadButton);
         Assert.Equal("Level", Application.loadedLevelName);
@@ -35,7 +34,8 @@ public class LevelFlowTests : Play
         Start("LevelSelect");
         Get<STK_LevelSelect>("Level Select").useLevelLocks = false;
         Click("Level 3");
-        Click("(Locked)  Level 3");
+        Assert.Equal("Level 3", LoadButton.text);
+        Click(LoadButton);
         Assert.Equal("Level 3", Application.loadedLevelName);
     }
 
