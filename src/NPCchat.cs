@@ -91,6 +91,7 @@ public class NPCchat : MonoBehaviour
 				{
 				print ("NPC Chat: You need to assign a GUITexture for one or more of your chat boxes.");
 				}
+				else
 				chatBoxes[i].enabled = false;
 			}   
 			
@@ -137,6 +138,7 @@ public class NPCchat : MonoBehaviour
 						  talking = false;
 						  textIsScrolling = false;
 						  currentLine = 0;
+						  EnablePlayerControls();
 						for (int i = 0; i < chatBoxes.Length; i++)
 							{
 							chatBoxes[i].enabled = false;
@@ -178,6 +180,7 @@ public class NPCchat : MonoBehaviour
 								}
 								chatGUIText.text = string.Empty;
 								talking = false;
+								EnablePlayerControls();
 								for (int i = 0; i < chatBoxes.Length; i++)
 								{
 									chatBoxes[i].enabled = false;
@@ -204,11 +207,10 @@ public class NPCchat : MonoBehaviour
 						talking = true;
 						currentLine = 0;
 						StartCoroutine (StartScrolling());
-					}
 					
 					
 					// Player movement scripts are switched off so the player stands still while
-					// the chat runs.
+					// the chat runs; EnablePlayerControls switches them on when it ends.
 					if (_Settings._ThirdPersonOptions.usingThirdPersonController)
 					{
 					player.animation.CrossFade ("idle");
@@ -230,8 +232,24 @@ public class NPCchat : MonoBehaviour
 					MouseLook _mouseLook = player.GetComponent ("MouseLook") as MouseLook;
 					_mouseLook.enabled = false;
 					}
+					}
 				
 				}
+			}
+		}
+		
+		void EnablePlayerControls ()
+		{
+			if (_Settings._ThirdPersonOptions.usingThirdPersonController)
+			{
+			(player.GetComponent ("ThirdPersonController") as ThirdPersonController).enabled = true;
+			}
+			if (_Settings._FirstPersonOptions.usingFirstPersonController)
+			{
+			_Settings._FirstPersonOptions.cameraScriptObject.enabled = true;
+			(player.GetComponent ("CharacterMotor") as CharacterMotor).enabled = true;
+			(player.GetComponent ("FPSInputController") as FPSInputController).enabled = true;
+			(player.GetComponent ("MouseLook") as MouseLook).enabled = true;
 			}
 		}
 		
@@ -334,6 +352,10 @@ public class NPCchat : MonoBehaviour
 				}
 				
 			}
+			if (currentLine == startLine)
+			{
+				textIsScrolling = false;
+			}
 		}
 		
 		void OnMouseUp()
@@ -367,7 +389,7 @@ public class NPCchat : MonoBehaviour
 				if (GUI.Button (new Rect (_Settings._MerchantOptions.button3.bPX, _Settings._MerchantOptions.button3.bPY, _Settings._MerchantOptions.button3.bW, _Settings._MerchantOptions.button3.bH), _Settings._MerchantOptions.button3.buttonName))
 				{
 					// Leaving the shop completes the current page and starts scrolling the next
-					// one.
+					// one, if there is one.
 					shopScene = false;
 				
 						if (textIsScrolling)
@@ -376,8 +398,11 @@ public class NPCchat : MonoBehaviour
 						textIsScrolling = false;
 					}
 				
+					if (currentLine < chatPages.Length - 1)
+					{
 					currentLine++;
 					StartCoroutine (StartScrolling());					
+					}
 				}
 			}
 		}

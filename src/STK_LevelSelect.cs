@@ -96,19 +96,24 @@ public class STK_LevelSelect : MonoBehaviour
 	/// <summary>
 	/// Maps scrollbar travel to list travel. Example at 1000 px height, buttonSize 0.05,
 	/// buttonSpace 0.025, 20 levels: (25+50)*20 - 600 - 25 = 875 px of overflow spread over a 600
-	/// px track. With few levels this goes negative and the list moves the other way.
+	/// px track. With few levels there is no overflow, and the list stays where it is.
 	/// </summary>
 	void ScrollLevels()
 	{
 		levelsLength = (buttonSpacing+buttonSize_Y)*levels.Length- (Screen.height*0.6f)-buttonSpacing; // calculates distance from top to bottom of buttons
+		if(levelsLength < 0)
+		{
+			levelsLength = 0;																				// levels that all fit do not scroll
+		}
 		buttonPosition = scrollbarSize_Y- levelsLength* ((scrollbarPosition_Y-scrollbarStartPosition_Y) / (Screen.height*.6f));						// calculates and updates button position to ratio scroll bar position
 	}
 	
 	void MoveScrollBar()
 	{
-		// The press test runs when a touch is present, but the position read is always
+		// The press test runs when a touch begins, but the position read is always
 		// Input.mousePosition, which relies on Unity mirroring the first touch to the mouse.
-		if(Input.touchCount>0 || Input.GetMouseButtonDown(0))
+		// While a drag is moving, the press is not taken again, so it keeps its origin.
+		if((Input.touchCount>0 && !moving) || Input.GetMouseButtonDown(0))
 		{ 			
 			if(Input.mousePosition.x >= scrollbarPosition_X)										//
 			{																						// mouse or touch

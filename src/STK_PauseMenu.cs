@@ -216,6 +216,9 @@ using UnityEngine;
 		//disable pause gui texture
 		pauseGUI.enabled = false;
 
+		//close the options menu
+		optionsButton.optionsMenu.showOptions = false;
+
 		//resume audio
 		ResumeAllAudio();
 
@@ -233,12 +236,12 @@ using UnityEngine;
  }//end pause
 
  /// <summary>
- /// Play is called on every found source, whatever its state was before the pause.
+ /// UnPause continues only the sources that the pause stopped, from where they stopped.
  /// </summary>
  void ResumeAllAudio () {
 	AudioSource[] allAudio = FindObjectsOfType(typeof(AudioSource)) as AudioSource[];
 	for (int i = 0; i < allAudio.Length; i++) {
-		allAudio[i].Play();
+		allAudio[i].UnPause();
 	}
  }//end resume 
 

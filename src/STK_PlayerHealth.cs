@@ -117,7 +117,7 @@ using UnityEngine;
     	healthGUITexture.transform.localScale = temp;
 
     	//if the player is dead
-    	if (currentHealth <= 0) { 
+    	if (currentHealth <= 0 && Application.isPlaying) { 
     		Die();
     	    	
     	}//end if   

@@ -41,8 +41,8 @@ using System.Collections;
 				timer += 1f * Time.deltaTime;
 			}//end if
 
-			//has x number of seconds passed AND are the enemies dead?
-			if(respawnTimer <= timer && spawnCheck == null){
+			//is the wave spawned AND has x number of seconds passed AND are the enemies dead?
+			if(respawning && respawnTimer <= timer && spawnCheck == null){
 				
 				//reset variables
 				respawning = false;

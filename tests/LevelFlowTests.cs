@@ -47,12 +47,16 @@ public class LevelFlowTests : Play
         float top = Listed("Level").rect.y;
         Do(System.FormattableString.Invariant($"drag {bar.x + 10} {bar.y + 10} {bar.x + 10} {bar.y + 118}"));
         Assert.Equal(bar.y + 108, Drawn("scrollbar").rect.y, 2);
-        Assert.Equal(top + 72, Listed("Level").rect.y, 2);
+        Assert.Equal(top, Listed("Level").rect.y, 2);
         Do(System.FormattableString.Invariant($"drag {bar.x + 10} {bar.y + 118} {bar.x + 10} 2000"));
         Assert.Equal(720 * 0.8f, Drawn("scrollbar").rect.y, 2);
         Do(System.FormattableString.Invariant($"drag {bar.x + 10} {720 * 0.8f + 10} {bar.x + 10} -2000"));
         Assert.Equal(bar.y, Drawn("scrollbar").rect.y, 2);
         Assert.Equal(top, Listed("Level").rect.y, 2);
+
+        Input.touchCount = 1;
+        Do(System.FormattableString.Invariant($"drag {bar.x + 10} {bar.y + 10} {bar.x + 10} {bar.y + 40}"));
+        Assert.Equal(bar.y + 30, Drawn("scrollbar").rect.y, 2);
     }
 
     [Fact]
@@ -87,6 +91,7 @@ public class LevelFlowTests : Play
     public void PauseStopsTimeAndSoundAndResumes()
     {
         Start("Level");
+        var idle = new GameObject("Idle").AddComponent<AudioSource>();
         Click("Pause");
         Assert.Equal(0, Time.timeScale);
         Assert.True(Get<GUITexture>("Pause Texture").enabled);
@@ -100,6 +105,7 @@ public class LevelFlowTests : Play
         Assert.Equal(1, Time.timeScale);
         Assert.False(Get<GUITexture>("Pause Texture").enabled);
         Assert.True(Get<AudioSource>("Music").isPlaying);
+        Assert.False(idle.isPlaying);
         Assert.False(Shows("Restart"));
         Do("key Escape");
         Assert.Equal(0, Time.timeScale);

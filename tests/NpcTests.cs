@@ -56,9 +56,12 @@ public class NpcTests : Play
     }
 
     [Fact]
-    public void WalkingInStartsTheChatAndStopsThePlayersControllers()
+    public void WalkingInStartsTheChatAndStopsThePlayersControllersTillItEnds()
     {
         Start("Level");
+        Engine.Step(() => Engine.Find("NPC").SendMessage("OnTriggerEnter", Get<Collider>("Damage Zone")));
+        Assert.Equal("", ChatText);
+        Assert.True(Get<CharacterMotor>("Player").enabled);
         Do("enter NPC");
         Assert.Equal("W", ChatText);
         Assert.False(Get<CharacterMotor>("Player").enabled);
@@ -66,6 +69,9 @@ public class NpcTests : Play
         Assert.False(Get<MouseLook>("Player").enabled);
         Assert.False(Get<MouseLook>("Main Camera").enabled);
         Assert.True(Get<ThirdPersonController>("Player").enabled);
+        Do("move Player 10 0 0");
+        Assert.True(Get<CharacterMotor>("Player").enabled && Get<FPSInputController>("Player").enabled && Get<MouseLook>("Player").enabled);
+        Assert.True(Get<MouseLook>("Main Camera").enabled);
     }
 
     [Fact]
@@ -76,6 +82,11 @@ public class NpcTests : Play
         Do("enter NPC");
         Assert.False(Get<ThirdPersonController>("Player").enabled);
         Assert.Equal("idle", Get<Animation>("Player").playing);
+        Do("button Fire1", "button Fire1");
+        Click("Exit");
+        Do("button Fire1", "button Fire1");
+        Assert.Equal("", ChatText);
+        Assert.True(Get<ThirdPersonController>("Player").enabled);
     }
 
     [Fact]
@@ -92,6 +103,19 @@ public class NpcTests : Play
         Assert.Equal(4, Get<STK_Inventory>("Player_NPC Inventory").gold);
         Click("Exit");
         Assert.False(Shows("Buy"));
+    }
+
+    [Fact]
+    public void AShopOnTheLastPageLeavesToThatPageAndTheChatThenEnds()
+    {
+        Start("Level");
+        Get<NPCchat>("NPC")._Settings._MerchantOptions.openShopScene = 2;
+        Do("mouseup NPC", "button Fire1", "button Fire1", "button Fire1", "button Fire1");
+        Click("Exit");
+        Assert.Equal("Safe travels.", ChatText);
+        Do("button Fire1");
+        Assert.Equal("", ChatText);
+        Assert.False(Logged("Exception"));
     }
 
     [Fact]

@@ -39,6 +39,15 @@ public class WorldTests : Play
     }
 
     [Fact]
+    public void WithNoRespawnDelayAKillMidWaveStartsNoSecondWave()
+    {
+        Start("Level");
+        Get<STK_Spawner>("Spawner").respawnTimer = 0;
+        Do("destroy Enemy(Clone)", "wait 2.5");
+        Assert.Equal(2, Enemies.Length);
+    }
+
+    [Fact]
     public void ThePlatformCarriesThePlayerWhileOnIt()
     {
         Start("Level");

@@ -49,8 +49,10 @@ namespace UnityEngine
     public class AudioSource : Behaviour
     {
         public bool isPlaying { get; private set; }
-        public void Play() => isPlaying = true;
-        public void Pause() => isPlaying = false;
+        bool paused;
+        public void Play() => (isPlaying, paused) = (true, false);
+        public void Pause() => (isPlaying, paused) = (false, paused || isPlaying);
+        public void UnPause() => (isPlaying, paused) = (isPlaying || paused, false);
     }
 
     public class AudioListener : Behaviour

@@ -51,6 +51,7 @@ namespace UnityEngine
         {
             NextFrame();
             axes.Clear();
+            touchCount = 0;
         }
 
         public static bool GetKeyDown(KeyCode key) => pressed.Contains(key);
