@@ -160,8 +160,8 @@ public class STK_MainMenu : MonoBehaviour
 			if (PlayerPrefs.GetString("Audio", "ON") == "ON")	{optionsButton.optionsMenu.audioOptions.toggleAudio = true;}
 			// A missing key reads as 0, which applies the first quality level. The true argument
 			// also applies expensive changes.
-			int i = PlayerPrefs.GetInt("Quality");
-			QualitySettings.SetQualityLevel(i, true);
+			int savedQualityLevel = PlayerPrefs.GetInt("Quality");
+			QualitySettings.SetQualityLevel(savedQualityLevel, true);
 			qualityString = ":  " +  QualitySettings.names[QualitySettings.GetQualityLevel()];
 			// Applies the loaded choice to the listener right away and writes it back to prefs.
 			UpdateAudio();
@@ -296,12 +296,12 @@ public class STK_MainMenu : MonoBehaviour
 	/// </summary>
 	void CalculateScale()
 	{
-		float tSzB = (Screen.height * textSizeButton);
-		menuSkin.button.fontSize = (int)tSzB;
-		float tSzL = (Screen.height * textSizeLabel);
-		menuSkin.label.fontSize = (int)tSzL;
-		float tSzT = (Screen.height * textSizeToggle);
-		menuSkin.toggle.fontSize = (int)tSzT;
+		float buttonTextSize = (Screen.height * textSizeButton);
+		menuSkin.button.fontSize = (int)buttonTextSize;
+		float labelTextSize = (Screen.height * textSizeLabel);
+		menuSkin.label.fontSize = (int)labelTextSize;
+		float toggleTextSize = (Screen.height * textSizeToggle);
+		menuSkin.toggle.fontSize = (int)toggleTextSize;
 		
 		// Disabled buttons keep zero-sized rectangles, but they are never drawn.
 		if (playButton.enable)

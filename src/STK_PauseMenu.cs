@@ -282,15 +282,15 @@ using UnityEngine;
  void CalculateScale () {
 
  	//text scale sliders (calculate scale values)
-	float textSizeCalc0 = Screen.height * textSizeButton; //scale based on height
+	float buttonTextSize = Screen.height * textSizeButton; //scale based on height
 	// The cast truncates: 0.05 at 1050 high is 52.5, so the font size is 52.
-	menuSkin.button.fontSize = (int)textSizeCalc0; //convert to int and set
+	menuSkin.button.fontSize = (int)buttonTextSize; //convert to int and set
 
-	float textSizeCalc1 = Screen.height * textSizeLabel; //scale based on height
-	menuSkin.label.fontSize = (int)textSizeCalc1; //convert to int and set	
+	float labelTextSize = Screen.height * textSizeLabel; //scale based on height
+	menuSkin.label.fontSize = (int)labelTextSize; //convert to int and set	
 
-	float textSizeCalc2 = Screen.height * textSizeToggle; //scale based on height
-	menuSkin.toggle.fontSize = (int)textSizeCalc2; //convert to int and set	
+	float toggleTextSize = Screen.height * textSizeToggle; //scale based on height
+	menuSkin.toggle.fontSize = (int)toggleTextSize; //convert to int and set	
 
 	//pause button
  	if(pauseButton.enable){

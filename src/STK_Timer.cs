@@ -81,9 +81,9 @@ using UnityEngine;
      void CalculateScale () {
 
  	//text scale sliders (calculate scale values)
-	float textSizeCalc0 = Screen.height * textSize; //scale based on height
+	float boxTextSize = Screen.height * textSize; //scale based on height
 
-	gameTimeSkin.box.fontSize = (int)textSizeCalc0; //convert to int and set
+	gameTimeSkin.box.fontSize = (int)boxTextSize; //convert to int and set
 
 	timeBoxWidth = Screen.width * width;
 	timeBoxHeight = Screen.height * height;
