@@ -5,7 +5,7 @@ public class STK_ExperiencePickup : MonoBehaviour {
 	public int experience;
 	
 	
-	private GameObject STK_ExperienceAndLevelSystem;
+	private GameObject levelingSystem;
 	
 	void  OnTriggerEnter (Collider col)
 	{
@@ -13,8 +13,8 @@ public class STK_ExperiencePickup : MonoBehaviour {
 		{
 			// The lookup is by exact object name at pickup time. The pickup is destroyed, so
 			// experience is given once.
-			STK_ExperienceAndLevelSystem = GameObject.Find ("Leveling System");
-			STK_ExperienceAndLevelSystem.SendMessage ("ApplyExp", experience, SendMessageOptions.RequireReceiver);
+			levelingSystem = GameObject.Find ("Leveling System");
+			levelingSystem.SendMessage ("ApplyExp", experience, SendMessageOptions.RequireReceiver);
 			Destroy (gameObject);
 		}
 	}
